@@ -1,0 +1,3 @@
+namespace Zalvotia.Ics.Electric.Localization;
+
+public class ElectricResource;
